@@ -135,9 +135,10 @@ public partial class PlaySetting : Form {
   private void ctlThumbnail_MouseUp(object sender, MouseEventArgs e) {
     if (this._bOnMouse) {
       this.GetAreaRect(e.X, e.Y);
-      if (this._areaRect.IsEmpty) {
+      if (this._areaRect.Size.IsEmpty) {
         // A click without a drag leaves the area empty, so it falls back to the full grid of 48 by
         // 47 cells starting at 0,0.
+        this._areaRect.Location = Point.Empty;
         this._areaRect.Width = 48;
         this._areaRect.Height = 47;
       }
@@ -220,10 +221,9 @@ public partial class PlaySetting : Form {
           // Only the last character of the file name is compared with the sensor number, so
           // sensors 10 to 32 never match a two-digit value here.
           if (fname.Substring(fname.Length - 1, 1) == this.ctlSpinNo.Value.ToString()) {
-            // firstTime is set only by the first matching file, so later files are compared
-            // against that one time.
             if (firstTime != null) {
-              if (firstTime < File.GetCreationTimeUtc(fileName)) {
+              if (File.GetCreationTimeUtc(fileName) < firstTime) {
+                firstTime = File.GetCreationTimeUtc(fileName);
                 firstPath = fileName;
               }
             } else {
@@ -297,7 +297,7 @@ public partial class PlaySetting : Form {
       upPos.Y = 46;
     }
     // Width and Height are cell spans between the two corners, not counts; a single-cell drag
-    // yields 0, which IsEmpty treats as no area.
+    // yields a size of 0, which MouseUp treats as no area.
     if (upPos.X < this._startPos.X) {
       this._areaRect.X = upPos.X;
       this._areaRect.Width = this._startPos.X - upPos.X;
