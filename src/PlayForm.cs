@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using TP_L_Movie.Properties;
 using System.IO;
+using System.Text.RegularExpressions;
 
 namespace TP_L_Movie {
   /// <summary>
@@ -117,8 +118,8 @@ namespace TP_L_Movie {
       _colorTable = new ExColorTable();
       // The spin boxes hold degrees with one decimal place while the colour table works in tenths
       // of a degree, so the value is multiplied by 10; for example 40.0 becomes 400.
-      _colorTable.MaxValue = (int)ctlSpinMax.Value * 10;
-      _colorTable.MinValue = (int)ctlSpinMin.Value * 10;
+      _colorTable.MaxValue = (int)(ctlSpinMax.Value * 10);
+      _colorTable.MinValue = (int)(ctlSpinMin.Value * 10);
       // 再生中フラグ
       IsPlay = false;
       // フレームデータディレクトリ
@@ -240,8 +241,8 @@ namespace TP_L_Movie {
               ctlSpinGraphMin.ValueChanged += new EventHandler(ctlSpinMin_ValueChanged);
               ctlSpinMax.ValueChanged += new EventHandler(ctlSpinGraphMax_ValueChanged);
               ctlSpinMin.ValueChanged += new EventHandler(ctlSpinGraphMin_ValueChanged);
-              _colorTable.MaxValue = (int)ctlSpinMax.Value * 10;
-              _colorTable.MinValue = (int)ctlSpinMin.Value * 10;
+              _colorTable.MaxValue = (int)(ctlSpinMax.Value * 10);
+              _colorTable.MinValue = (int)(ctlSpinMin.Value * 10);
               SetImage();
               SetImageScale();
             } else {
@@ -429,7 +430,7 @@ namespace TP_L_Movie {
       if (ctlSpinMax.Value <= ctlSpinMin.Value) {
         ctlSpinMax.Value = ctlSpinMin.Value+1;
       }
-      _colorTable.MaxValue = (int)ctlSpinMax.Value * 10;
+      _colorTable.MaxValue = (int)(ctlSpinMax.Value * 10);
       if (0 < _imgList.Count) {
         SetImage();
       }
@@ -454,7 +455,7 @@ namespace TP_L_Movie {
       if (ctlSpinMax.Value <= ctlSpinMin.Value) {
         ctlSpinMin.Value = ctlSpinMax.Value-1;
       }
-      _colorTable.MinValue = (int)ctlSpinMin.Value * 10;
+      _colorTable.MinValue = (int)(ctlSpinMin.Value * 10);
       if (0 < _imgList.Count) {
         SetImage();
       }
@@ -521,9 +522,11 @@ namespace TP_L_Movie {
         // The area box is drawn only when it has a positive size.
         if (!_areaRect.IsEmpty && 0<_areaRect.Height && 0<_areaRect.Width) {
           using (Pen pen = new Pen(Color.FromName("Red"), 2.0f)) {
-            // The overlay scales by 5 per sensor cell; width and height are widened by one so the
-            // box encloses the last cell, e.g. an area of X=2, Width=3 draws from 10 to 30 pixels.
-            Rectangle rect = new Rectangle(_areaRect.X * 5, _areaRect.Y * 5, (_areaRect.Width+1) * 5, (_areaRect.Height+1) * 5);
+            // The overlay scales cells by the client size, 5 pixels a cell at the designed size; the
+            // right and bottom edges are one cell further so the box encloses the last cell, e.g. an
+            // area of X=2, Width=3 draws from 10 to 30 pixels at the designed size.
+            Size size = ctlThermalImage.ClientSize;
+            Rectangle rect = Rectangle.FromLTRB(_areaRect.X * size.Width / 48, _areaRect.Y * size.Height / 47, (_areaRect.Right+1) * size.Width / 48, (_areaRect.Bottom+1) * size.Height / 47);
             e.Graphics.DrawRectangle(pen, rect);
           }
         }
@@ -537,9 +540,9 @@ namespace TP_L_Movie {
             e.Graphics.DrawLine(pen, pt3, pt4);
           }
           if (0 < _imgList.Count) {
-            // Dividing the click position by 5 turns display pixels into sensor cell indexes, the
-            // same factor used for the area box and the X and Y labels.
-            ctlValue.Text = _imgList[_Position].GetValue(_clickPoint.X / 5, _clickPoint.Y / 5).ToString();
+            // The click position turns into a sensor cell by the client size, as for the area box and
+            // the X and Y labels.
+            ctlValue.Text = _imgList[_Position].GetValue(_clickPoint.X * 48 / ctlThermalImage.ClientSize.Width, _clickPoint.Y * 47 / ctlThermalImage.ClientSize.Height).ToString();
           }
         }
       }
@@ -645,8 +648,10 @@ namespace TP_L_Movie {
           _clickPoint.X = me.X;
           _clickPoint.Y = me.Y;
 
-          ctlXPos.Text = (me.X / 5).ToString();
-          ctlYPos.Text = (me.Y / 5).ToString();
+          // The frame is stretched over the client area, so pixels turn into cells by its real size:
+          // 48 columns and 47 rows, 5 pixels a cell at the designed 240 x 235.
+          ctlXPos.Text = (me.X * 48 / ctlThermalImage.ClientSize.Width).ToString();
+          ctlYPos.Text = (me.Y * 47 / ctlThermalImage.ClientSize.Height).ToString();
 
           ctlThermalImage.Invalidate();
         }
@@ -687,10 +692,9 @@ namespace TP_L_Movie {
         string[] files = Directory.GetFiles(_dirPath);
         foreach (string file in files) { // 取得したファイル一覧から１ずつ取り出して処理する
           string sensorFile = Path.GetFileNameWithoutExtension(file);
-          // Only CSV files whose name ends in the sensor number are loaded. The check reads just
-          // one character, so it can only tell apart sensors 1 to 9, and a file name with no
-          // characters before the extension makes Substring throw.
-          if (Path.GetExtension(file) == ".csv" && sensorFile.Substring( sensorFile.Length-1, 1) == _sensorNo.ToString()) {
+          // Only CSV files whose name ends in the sensor number are loaded; the whole number at the
+          // end of the name is compared, so "20110324120005_12" belongs to sensor 12, not 2.
+          if (Path.GetExtension(file) == ".csv" && Regex.Match(sensorFile, @"\d*$").Value == _sensorNo.ToString()) {
             ExThermoImage tmpImg = new ExThermoImage(ref _colorTable);
             if (tmpImg.Initialize(file)) {
               if (_areaRect.IsEmpty == false) {

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Resources;
 using System.IO;
+using System.Text.RegularExpressions;
 using TP_L_Movie.Properties;
 
 namespace TP_L_Movie {
@@ -122,8 +123,8 @@ public partial class PlaySetting : Form {
       this._bOnMouse = true;
       // Stores the start corner in cells, not pixels, so it can be compared directly with the
       // cells GetAreaRect computes.
-      this._startPos.X = e.X / 3;
-      this._startPos.Y = e.Y / 3;
+      this._startPos.X = e.X * 48 / this.ctlThumbnail.ClientSize.Width;
+      this._startPos.Y = e.Y * 47 / this.ctlThumbnail.ClientSize.Height;
       this._areaRect.X = 0;
       this._areaRect.Y = 0;
       this._areaRect.Width = 0;
@@ -169,9 +170,11 @@ public partial class PlaySetting : Form {
   private void ctlThumbnail_Paint(object sender, PaintEventArgs e) {
     if (!this._areaRect.IsEmpty) {
       using (Pen myPen = new Pen(Color.FromName("Red"), 2)) {
-        // Adds 1 to width and height so the outline covers the last cell too; a 2x2-cell area
-        // (Width 1) is drawn as 6x6 pixels.
-        Rectangle myRect = new Rectangle(this._areaRect.X * 3, this._areaRect.Y * 3, (this._areaRect.Width + 1) * 3, (this._areaRect.Height + 1) * 3);
+        // Cells scale by the client size, 3 pixels a cell at the designed size; the right and bottom
+        // edges are one cell further so the outline covers the last cell too; a 2x2-cell area
+        // (Width 1) is drawn as 6x6 pixels at the designed size.
+        Size size = this.ctlThumbnail.ClientSize;
+        Rectangle myRect = Rectangle.FromLTRB(this._areaRect.X * size.Width / 48, this._areaRect.Y * size.Height / 47, (this._areaRect.Right + 1) * size.Width / 48, (this._areaRect.Bottom + 1) * size.Height / 47);
         e.Graphics.DrawRectangle(myPen, myRect);
       }
     }
@@ -218,9 +221,8 @@ public partial class PlaySetting : Form {
       foreach (string fileName in fileArray) {
         string fname = Path.GetFileNameWithoutExtension(fileName);
         if (Path.GetExtension(fileName) == ".csv") {
-          // Only the last character of the file name is compared with the sensor number, so
-          // sensors 10 to 32 never match a two-digit value here.
-          if (fname.Substring(fname.Length - 1, 1) == this.ctlSpinNo.Value.ToString()) {
+          // The whole number at the end of the file name is compared with the sensor number.
+          if (Regex.Match(fname, @"\d*$").Value == this.ctlSpinNo.Value.ToString()) {
             if (firstTime != null) {
               if (File.GetCreationTimeUtc(fileName) < firstTime) {
                 firstTime = File.GetCreationTimeUtc(fileName);
@@ -280,11 +282,12 @@ public partial class PlaySetting : Form {
   }
 
   /// <summary>
-  /// Maps a mouse position in thumbnail pixels to a cell rectangle relative to _startPos. Dividing
-  /// by 3 matches the 146x143 box, e.g. x=100 gives cell 33; cells are clamped to 0..47 and 0..46.
+  /// Maps a mouse position in thumbnail pixels to a cell rectangle relative to _startPos. Pixels
+  /// turn into cells by the client size, 3 pixels a cell at the designed 144x141, e.g. x=100 gives
+  /// cell 33; cells are clamped to 0..47 and 0..46.
   /// </summary>
   private void GetAreaRect(int x, int y) {
-    Point upPos = new Point(x / 3, y / 3);
+    Point upPos = new Point(x * 48 / this.ctlThumbnail.ClientSize.Width, y * 47 / this.ctlThumbnail.ClientSize.Height);
 
     if (upPos.X < 0) {
       upPos.X = 0;

@@ -162,14 +162,22 @@ namespace TP_L_Movie.Tests
         }
 
         /// <summary>
-        /// サムネイル上でドラッグする(1 セル = 3 ピクセル)
+        /// 画像の実際の大きさで、セル(x, y)の中央を押すマウスイベント
+        /// </summary>
+        public static MouseEventArgs Cell(PictureBox pic, int x, int y)
+        {
+            return Mouse((2 * x + 1) * pic.ClientSize.Width / 96, (2 * y + 1) * pic.ClientSize.Height / 94);
+        }
+
+        /// <summary>
+        /// サムネイル上で、セル(x1, y1)からセル(x2, y2)までドラッグする
         /// </summary>
         public static void Drag(PlaySetting dlg, int x1, int y1, int x2, int y2)
         {
             PictureBox thumb = Find<PictureBox>(dlg, "ctlThumbnail");
-            Raise(thumb, "OnMouseDown", Mouse(x1, y1));
-            Raise(thumb, "OnMouseMove", Mouse(x2, y2));
-            Raise(thumb, "OnMouseUp", Mouse(x2, y2));
+            Raise(thumb, "OnMouseDown", Cell(thumb, x1, y1));
+            Raise(thumb, "OnMouseMove", Cell(thumb, x2, y2));
+            Raise(thumb, "OnMouseUp", Cell(thumb, x2, y2));
         }
 
         /// <summary>

@@ -50,9 +50,9 @@ namespace TP_L_Movie.Tests
         [Fact]
         public void SettingsDialog_ShowsFirstFrameFollowsAreaAndCancelChangesNothing()
         {
+            Frame(_dir, "c_11.csv", 2, 5);
             Frame(_dir, "b_1.csv", 0, 0);
             Frame(_dir, "a_1.csv", 1, 1);
-            Frame(_dir, "c_2.csv", 2, 5);
             string[] seen = null, area = null, whole = null, noAve = null;
             Color thumb = Color.Empty, box = Color.Empty;
             Settings(_form, d =>
@@ -61,10 +61,11 @@ namespace TP_L_Movie.Tests
                 Find<NumericUpDown>(d, "ctlSpinNo").Value = 1;
                 seen = Texts(d, "ctlMaxValue", "ctlAveValue", "ctlMinValue");
                 thumb = ((Bitmap)Find<PictureBox>(d, "ctlThumbnail").BackgroundImage).GetPixel(0, 0);
-                Drag(d, 3, 3, 9, 9);
+                Drag(d, 1, 1, 3, 3);
                 area = Texts(d, "ctlMaxValue", "ctlAveValue", "ctlMinValue");
-                box = Draw(Find<PictureBox>(d, "ctlThumbnail")).GetPixel(3, 6);
-                Drag(d, 30, 30, 30, 30);
+                PictureBox t = Find<PictureBox>(d, "ctlThumbnail");
+                box = Draw(t).GetPixel(4 * t.ClientSize.Width / 48, 6); // 右端はセル 3 の外側
+                Drag(d, 10, 10, 10, 10);
                 whole = Texts(d, "ctlMaxValue", "ctlAveValue", "ctlMinValue");
                 Find<CheckBox>(d, "ctlAveCB").Checked = false;
                 noAve = Texts(d, "ctlMaxValue", "ctlAveValue", "ctlMinValue");
@@ -88,11 +89,12 @@ namespace TP_L_Movie.Tests
             Frame(_dir, "m_1.csv", 1, 1);
             Frame(_dir, "short_1.csv", 3, 3, width: 47);
             Frame(_dir, "other_2.csv", 4, 4);
+            Frame(_dir, "other_11.csv", 4, 4);
             Frame(_dir, "text_1.txt", 5, 5);
             Settings(_form, d =>
             {
                 Pick(d, _dir, 1);
-                Drag(d, 3, 3, 9, 9);
+                Drag(d, 1, 1, 3, 3);
                 Find<CheckBox>(d, "ctlMinCB").Checked = false;
             });
 
@@ -171,15 +173,17 @@ namespace TP_L_Movie.Tests
             Settings(_form, d =>
             {
                 Pick(d, _dir, 1);
-                Drag(d, 3, 3, 9, 9);
+                Drag(d, 1, 1, 3, 3);
             });
             PictureBox pic = Find<PictureBox>(_form, "ctlThermalImage");
-            Raise(pic, "OnClick", Mouse(52, 33));
+            pic.ClientSize = new Size(480, 470); // 1 セル = 10 ピクセル
+            MouseEventArgs last = Cell(pic, 47, 46);
+            Raise(pic, "OnClick", last);
             Bitmap shown = Draw(pic);
 
-            Assert.Equal(new[] { "10", "6", "21.6" }, Texts(_form, "ctlXPos", "ctlYPos", "ctlValue"));
-            Assert.Equal(Color.White.ToArgb(), shown.GetPixel(52, 31).ToArgb());
-            Assert.Equal(Color.Red.ToArgb(), shown.GetPixel(5, 12).ToArgb());
+            Assert.Equal(new[] { "47", "46", "29.3" }, Texts(_form, "ctlXPos", "ctlYPos", "ctlValue"));
+            Assert.Equal(Color.White.ToArgb(), shown.GetPixel(last.X, last.Y - 2).ToArgb());
+            Assert.Equal(Color.Red.ToArgb(), shown.GetPixel(10, 25).ToArgb());
         }
 
         /// <summary>
@@ -211,9 +215,10 @@ namespace TP_L_Movie.Tests
         public void PictureRange_FollowsSpinBoxesAndLabels()
         {
             LoadThree();
-            Find<NumericUpDown>(_form, "ctlSpinMax").Value = 30;
-            Assert.Equal(new[] { "22.5", "15.0", "7.5" }, Texts(_form, "ctlScaleAveMax", "ctlScaleAve", "ctlScaleAveMin"));
+            Find<NumericUpDown>(_form, "ctlSpinMax").Value = 29.5m;
+            Assert.Equal(new[] { "22.1", "14.8", "7.4" }, Texts(_form, "ctlScaleAveMax", "ctlScaleAve", "ctlScaleAveMin"));
             Assert.NotEqual(Color.Lime.ToArgb(), Picture().GetPixel(0, 0).ToArgb());
+            Assert.NotEqual(Color.Red.ToArgb(), Picture().GetPixel(47, 46).ToArgb()); // 29.3℃ は最高値より下
 
             Find<NumericUpDown>(_form, "ctlSpinMin").Value = 20;
             Assert.Equal(Color.Blue.ToArgb(), Picture().GetPixel(0, 0).ToArgb());
