@@ -170,6 +170,7 @@ namespace TP_L_Movie
             {
                 // パス名を登録
                 FilePath = path;
+                _bInitialize = false;
 
                 try
                 {
@@ -245,8 +246,8 @@ namespace TP_L_Movie
                                     _bInitialize = true;
                             }
 
-                            // Because the array is never cleared, a failed reload can leave rows
-                            // from an earlier file mixed in.
+                            // The array is never cleared, so a failed reload can leave rows from an
+                            // earlier file mixed in; the flag cleared above makes such a reload fail.
                             cnt++;
                         }
                     }

@@ -617,10 +617,10 @@ namespace TP_L_Movie {
         double cellw = (double)gw / ff;
         // 再生位置のライン
         int lx = (int)Math.Round(cellw * _Position, MidpointRounding.AwayFromZero);
-        // Rounding away from zero can step one pixel past the right edge, so the line is clamped
-        // to the client width.
+        // The last frame falls on the client width, one pixel past the last column, so the line is
+        // clamped to that column.
         if (gw <= lx) {
-          lx = gw;
+          lx = gw - 1;
         }
         Point pt1 = new Point(lx, 0);
         Point pt2 = new Point(lx, ctlGraph.Height);
@@ -882,6 +882,8 @@ namespace TP_L_Movie {
         int? val = _imgList[_Position].MaxValue; // 最大温度の取得
         if (val.HasValue) {
           ctlMaxValue.Text = ((double)val.Value / 10.0).ToString();
+        } else {
+          ctlMaxValue.Text = String.Empty;
         }
       } else {
         ctlMaxValue.Text = String.Empty;  
@@ -890,6 +892,8 @@ namespace TP_L_Movie {
         int? val = _imgList[_Position].AveValue; // 平均温度の取得
         if (val.HasValue) {
           ctlAveValue.Text = ((double)val.Value / 10.0).ToString();
+        } else {
+          ctlAveValue.Text = String.Empty;
         }
       } else {
         ctlAveValue.Text = String.Empty;  
@@ -898,6 +902,8 @@ namespace TP_L_Movie {
         int? val = _imgList[_Position].MinValue; // 最小温度の取得
         if (val.HasValue) {
           ctlMinValue.Text = ((double)val.Value / 10.0).ToString();
+        } else {
+          ctlMinValue.Text = String.Empty;
         }
       } else {
         ctlMinValue.Text = String.Empty;  

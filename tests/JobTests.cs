@@ -112,6 +112,14 @@ namespace TP_L_Movie.Tests
             Assert.False(HasColour(graph, Color.Blue));
             Assert.NotNull(Picture());
 
+            // 幅 0 の範囲では前の値を残さない
+            Settings(_form, d =>
+            {
+                Pick(d, _dir, 1);
+                Drag(d, 5, 5, 5, 10);
+            });
+            Assert.Equal(new[] { "", "", "" }, Texts(_form, "ctlMaxValue", "ctlAveValue", "ctlMinValue"));
+
             LoadFolder(_form, _dir, 3);
 
             Assert.Null(Picture());

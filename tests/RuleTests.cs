@@ -35,7 +35,7 @@ namespace TP_L_Movie.Tests
             Assert.Equal("SENSOR", img.SensorName);
             Assert.Equal(20.5, img.GetValue(3, 2));
 
-            ExColorTable table = new ExColorTable();
+            // 読み込み済みの画像に壊れたファイルを読み直しても失敗する
             foreach (string bad in new[]
             {
                 Frame(_dir, "short_1.csv", 0, 0, width: 47),
@@ -43,7 +43,7 @@ namespace TP_L_Movie.Tests
                 Frame(_dir, "name_1.csv", 0, 0, sensorName: " "),
                 Path.Combine(_dir, "missing_1.csv"),
             })
-                Assert.False(new ExThermoImage(ref table).Initialize(bad), bad);
+                Assert.False(img.Initialize(bad), bad);
         }
 
         [Fact]
