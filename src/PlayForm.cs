@@ -135,7 +135,7 @@ namespace TP_L_Movie {
       // エリア算出範囲
       _areaRect = new Rectangle();
       // 再生ボタン
-      ctlPlayStop.Text = "再生";
+      ctlPlayStop.Text = Define.MAIN_PLAY_TEXT;
       // 赤外線ファイルリスト
       _imgList = new List<ExThermoImage>();
       // 再生位置
@@ -312,7 +312,7 @@ namespace TP_L_Movie {
       }
       string str = string.Empty;
       str = "Version : " + Application.ProductVersion;
-      str += " ( 2011/03/24 )";
+      str += " ( " + Define.VERSION_DATE + " )";
       MessageBox.Show(str, this.Text);
     }
 
@@ -521,17 +521,17 @@ namespace TP_L_Movie {
       if (0 < _imgList.Count) {
         // The area box is drawn only when it has a positive size.
         if (!_areaRect.IsEmpty && 0<_areaRect.Height && 0<_areaRect.Width) {
-          using (Pen pen = new Pen(Color.FromName("Red"), 2.0f)) {
+          using (Pen pen = new Pen(Color.FromName(Define.AREA_BORDER_COLOR), Define.AREA_BORDER_WIDTH)) {
             // The overlay scales cells by the client size, 5 pixels a cell at the designed size; the
             // right and bottom edges are one cell further so the box encloses the last cell, e.g. an
             // area of X=2, Width=3 draws from 10 to 30 pixels at the designed size.
             Size size = ctlThermalImage.ClientSize;
-            Rectangle rect = Rectangle.FromLTRB(_areaRect.X * size.Width / 48, _areaRect.Y * size.Height / 47, (_areaRect.Right+1) * size.Width / 48, (_areaRect.Bottom+1) * size.Height / 47);
+            Rectangle rect = Rectangle.FromLTRB(_areaRect.X * size.Width / Define.THERMOIMAGE_WIDTH, _areaRect.Y * size.Height / Define.THERMOIMAGE_HEIGHT, (_areaRect.Right+1) * size.Width / Define.THERMOIMAGE_WIDTH, (_areaRect.Bottom+1) * size.Height / Define.THERMOIMAGE_HEIGHT);
             e.Graphics.DrawRectangle(pen, rect);
           }
         }
         if (!_clickPoint.IsEmpty) {
-          using (Pen pen = new Pen(Color.FromName("White"), 1.0f)) {
+          using (Pen pen = new Pen(Color.FromName(Define.POINT_CURSOR_COLOR), Define.POINT_CURSOR_WIDTH)) {
             Point pt1 = new Point(_clickPoint.X-3, _clickPoint.Y);
             Point pt2 = new Point(_clickPoint.X+3, _clickPoint.Y);
             Point pt3 = new Point(_clickPoint.X, _clickPoint.Y-3);
@@ -542,7 +542,7 @@ namespace TP_L_Movie {
           if (0 < _imgList.Count) {
             // The click position turns into a sensor cell by the client size, as for the area box and
             // the X and Y labels.
-            ctlValue.Text = _imgList[_Position].GetValue(_clickPoint.X * 48 / ctlThermalImage.ClientSize.Width, _clickPoint.Y * 47 / ctlThermalImage.ClientSize.Height).ToString();
+            ctlValue.Text = _imgList[_Position].GetValue(_clickPoint.X * Define.THERMOIMAGE_WIDTH / ctlThermalImage.ClientSize.Width, _clickPoint.Y * Define.THERMOIMAGE_HEIGHT / ctlThermalImage.ClientSize.Height).ToString();
           }
         }
       }
@@ -624,7 +624,7 @@ namespace TP_L_Movie {
         }
         Point pt1 = new Point(lx, 0);
         Point pt2 = new Point(lx, ctlGraph.Height);
-        using(Pen pen = new Pen(Color.FromName("Black"), 1.0f)) {
+        using(Pen pen = new Pen(Color.FromName(Define.NOW_GRAPH_COLOR), Define.NOW_GRAPH_WIDTH)) {
           e.Graphics.DrawLine(pen, pt1, pt2);
         }
       }
@@ -650,8 +650,8 @@ namespace TP_L_Movie {
 
           // The frame is stretched over the client area, so pixels turn into cells by its real size:
           // 48 columns and 47 rows, 5 pixels a cell at the designed 240 x 235.
-          ctlXPos.Text = (me.X * 48 / ctlThermalImage.ClientSize.Width).ToString();
-          ctlYPos.Text = (me.Y * 47 / ctlThermalImage.ClientSize.Height).ToString();
+          ctlXPos.Text = (me.X * Define.THERMOIMAGE_WIDTH / ctlThermalImage.ClientSize.Width).ToString();
+          ctlYPos.Text = (me.Y * Define.THERMOIMAGE_HEIGHT / ctlThermalImage.ClientSize.Height).ToString();
 
           ctlThermalImage.Invalidate();
         }
@@ -661,7 +661,7 @@ namespace TP_L_Movie {
     /// 再生を止める時の動作です。
     /// </summary>
     private void Stop() {
-      ctlPlayStop.Text = "再生";
+      ctlPlayStop.Text = Define.MAIN_PLAY_TEXT;
       IsPlay = false;
       ctlPlayTimer.Enabled = false;
     }
@@ -670,7 +670,7 @@ namespace TP_L_Movie {
     /// </summary>
     private void Play() {
       if (0 < _imgList.Count) {
-        ctlPlayStop.Text = "停止";
+        ctlPlayStop.Text = Define.MAIN_STOP_TEXT;
         IsPlay = true;
         // Playback runs at one frame every 40 ms, about 25 frames a second, and replaces the
         // designer's 50 ms value.
@@ -694,7 +694,7 @@ namespace TP_L_Movie {
           string sensorFile = Path.GetFileNameWithoutExtension(file);
           // Only CSV files whose name ends in the sensor number are loaded; the whole number at the
           // end of the name is compared, so "20110324120005_12" belongs to sensor 12, not 2.
-          if (Path.GetExtension(file) == ".csv" && Regex.Match(sensorFile, @"\d*$").Value == _sensorNo.ToString()) {
+          if (Path.GetExtension(file) == Define.THERMOIMAGE_EXTENSION && Regex.Match(sensorFile, @"\d*$").Value == _sensorNo.ToString()) {
             ExThermoImage tmpImg = new ExThermoImage(ref _colorTable);
             if (tmpImg.Initialize(file)) {
               if (_areaRect.IsEmpty == false) {
@@ -704,7 +704,7 @@ namespace TP_L_Movie {
             }
             // Loading stops at 5000 frames. The stop happens before sorting, so which frames are
             // kept depends on the order GetFiles returns.
-            if (5000 <= _imgList.Count) {
+            if (Define.MAXIMUM_FILE_COUNT <= _imgList.Count) {
               break;
             }
           }
@@ -731,7 +731,7 @@ namespace TP_L_Movie {
         bmp.MakeTransparent(bmp.GetPixel(0, 0));
         using (Graphics g = Graphics.FromImage(bmp)) {
 
-          using (Pen pen = new Pen(Color.FromName("Gray"), 1.0f)) {
+          using (Pen pen = new Pen(Color.FromName(Define.SCALE_LINE_COLOR), Define.SCALE_LINE_WIDTH)) {
             pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
             // The dashed lines mark the quarter, half and three-quarter heights; they match the
             // three labels set by SetGraphScale.
@@ -741,22 +741,22 @@ namespace TP_L_Movie {
           }
           // DrawLines needs at least two points, so a series with zero or one point is skipped.
           if (1 < maxPos.Count) {
-            using (Pen pen = new Pen(Color.FromName("Red"), 1.0f)) {
+            using (Pen pen = new Pen(Color.FromName(Define.MAXIMUM_GRAPH_COLOR), Define.MAXIMUM_GRAPH_WIDTH)) {
               g.DrawLines(pen, maxPos.ToArray());
             }
           }
           if (1 < avePos.Count) {
-            using (Pen pen = new Pen(Color.FromName("Green"), 1.0f)) {
+            using (Pen pen = new Pen(Color.FromName(Define.AVERAGE_GRAPH_COLOR), Define.AVERAGE_GRAPH_WIDTH)) {
               g.DrawLines(pen, avePos.ToArray());
             }
           }
           if (1 < minPos.Count) {
-            using (Pen pen = new Pen(Color.FromName("Blue"), 1.0f)) {
+            using (Pen pen = new Pen(Color.FromName(Define.MINIMUM_GRAPH_COLOR), Define.MINIMUM_GRAPH_WIDTH)) {
               g.DrawLines(pen, minPos.ToArray());
             }
           }
         }
-        ctlGraph.BackColor = Color.FromName("White");
+        ctlGraph.BackColor = Color.FromName(Define.BACKGROUND_GRAPH_COLOR);
         ctlGraph.Image = bmp;
       }
     }

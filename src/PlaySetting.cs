@@ -41,7 +41,7 @@ public partial class PlaySetting : Form {
   private void ctlDirSelect_Click(object sender, EventArgs e) {
     using (FolderBrowserDialog dlg = new FolderBrowserDialog()) {
       dlg.ShowNewFolderButton = false;
-      dlg.Description = @"動画解析を行うフォルダを選択してください。";
+      dlg.Description = Define.OPEN_FOLDER_DESCRIPTION;
       if (dlg.ShowDialog() == DialogResult.OK) {
         this.ctlMovieDir.Text = dlg.SelectedPath;
         this.ctlMovieDir.SelectionStart = this.ctlMovieDir.Text.Length;
@@ -123,8 +123,8 @@ public partial class PlaySetting : Form {
       this._bOnMouse = true;
       // Stores the start corner in cells, not pixels, so it can be compared directly with the
       // cells GetAreaRect computes.
-      this._startPos.X = e.X * 48 / this.ctlThumbnail.ClientSize.Width;
-      this._startPos.Y = e.Y * 47 / this.ctlThumbnail.ClientSize.Height;
+      this._startPos.X = e.X * Define.THERMOIMAGE_WIDTH / this.ctlThumbnail.ClientSize.Width;
+      this._startPos.Y = e.Y * Define.THERMOIMAGE_HEIGHT / this.ctlThumbnail.ClientSize.Height;
       this._areaRect.X = 0;
       this._areaRect.Y = 0;
       this._areaRect.Width = 0;
@@ -140,8 +140,8 @@ public partial class PlaySetting : Form {
         // A click without a drag leaves the area empty, so it falls back to the full grid of 48 by
         // 47 cells starting at 0,0.
         this._areaRect.Location = Point.Empty;
-        this._areaRect.Width = 48;
-        this._areaRect.Height = 47;
+        this._areaRect.Width = Define.THERMOIMAGE_WIDTH;
+        this._areaRect.Height = Define.THERMOIMAGE_HEIGHT;
       }
       this._startPos.X = 0;
       this._startPos.Y = 0;
@@ -169,12 +169,12 @@ public partial class PlaySetting : Form {
   // サムネール画像 ペイントのイベントハンドラ
   private void ctlThumbnail_Paint(object sender, PaintEventArgs e) {
     if (!this._areaRect.IsEmpty) {
-      using (Pen myPen = new Pen(Color.FromName("Red"), 2)) {
+      using (Pen myPen = new Pen(Color.FromName(Define.AREA_BORDER_COLOR), Define.AREA_BORDER_WIDTH)) {
         // Cells scale by the client size, 3 pixels a cell at the designed size; the right and bottom
         // edges are one cell further so the outline covers the last cell too; a 2x2-cell area
         // (Width 1) is drawn as 6x6 pixels at the designed size.
         Size size = this.ctlThumbnail.ClientSize;
-        Rectangle myRect = Rectangle.FromLTRB(this._areaRect.X * size.Width / 48, this._areaRect.Y * size.Height / 47, (this._areaRect.Right + 1) * size.Width / 48, (this._areaRect.Bottom + 1) * size.Height / 47);
+        Rectangle myRect = Rectangle.FromLTRB(this._areaRect.X * size.Width / Define.THERMOIMAGE_WIDTH, this._areaRect.Y * size.Height / Define.THERMOIMAGE_HEIGHT, (this._areaRect.Right + 1) * size.Width / Define.THERMOIMAGE_WIDTH, (this._areaRect.Bottom + 1) * size.Height / Define.THERMOIMAGE_HEIGHT);
         e.Graphics.DrawRectangle(myPen, myRect);
       }
     }
@@ -220,7 +220,7 @@ public partial class PlaySetting : Form {
       string[] fileArray = System.IO.Directory.GetFiles(dirPath);
       foreach (string fileName in fileArray) {
         string fname = Path.GetFileNameWithoutExtension(fileName);
-        if (Path.GetExtension(fileName) == ".csv") {
+        if (Path.GetExtension(fileName) == Define.THERMOIMAGE_EXTENSION) {
           // The whole number at the end of the file name is compared with the sensor number.
           if (Regex.Match(fname, @"\d*$").Value == this.ctlSpinNo.Value.ToString()) {
             if (firstTime != null) {
@@ -287,17 +287,17 @@ public partial class PlaySetting : Form {
   /// cell 33; cells are clamped to 0..47 and 0..46.
   /// </summary>
   private void GetAreaRect(int x, int y) {
-    Point upPos = new Point(x * 48 / this.ctlThumbnail.ClientSize.Width, y * 47 / this.ctlThumbnail.ClientSize.Height);
+    Point upPos = new Point(x * Define.THERMOIMAGE_WIDTH / this.ctlThumbnail.ClientSize.Width, y * Define.THERMOIMAGE_HEIGHT / this.ctlThumbnail.ClientSize.Height);
 
     if (upPos.X < 0) {
       upPos.X = 0;
-    } else if (47 < upPos.X) {
-      upPos.X = 47;
+    } else if (Define.THERMOIMAGE_WIDTH - 1 < upPos.X) {
+      upPos.X = Define.THERMOIMAGE_WIDTH - 1;
     }
     if (upPos.Y < 0) {
       upPos.Y = 0;
-    } else if (46 < upPos.Y) {
-      upPos.Y = 46;
+    } else if (Define.THERMOIMAGE_HEIGHT - 1 < upPos.Y) {
+      upPos.Y = Define.THERMOIMAGE_HEIGHT - 1;
     }
     // Width and Height are cell spans between the two corners, not counts; a single-cell drag
     // yields a size of 0, which MouseUp treats as no area.
