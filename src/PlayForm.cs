@@ -310,8 +310,7 @@ namespace TP_L_Movie {
       if (IsPlay) {
         Stop();
       }
-      string str = string.Empty;
-      str = "Version : " + Application.ProductVersion;
+      string str = "Version : " + Application.ProductVersion;
       str += " ( " + Define.VERSION_DATE + " )";
       MessageBox.Show(str, this.Text);
     }
@@ -796,12 +795,12 @@ namespace TP_L_Movie {
           int? val = _imgList[c].MaxValue; // 最大温度の取得
             if (val.HasValue) {
               int gy = ctlGraph.Height;
-              double dif1 = (double)val.Value / 10.0 - minus;
+              double dif1 = val.Value / 10.0 - minus;
               if (0.0 != dif1) {
                 double s1 = (upper - minus) / dif1;
                 if (0.0 != s1) {
                   // 最大値のY座標
-                  gy = ctlGraph.Height - (int)((double)ctlGraph.Height / s1);
+                  gy = ctlGraph.Height - (int)(ctlGraph.Height / s1);
                 }
               }
               Point p = new Point(lx, gy);
@@ -812,12 +811,12 @@ namespace TP_L_Movie {
           int? val = _imgList[c].AveValue; // 平均温度の取得
             if (val.HasValue) {
               int gy = ctlGraph.Height;
-              double dif1 = (double)val.Value / 10.0 - minus;
+              double dif1 = val.Value / 10.0 - minus;
               if (0.0 != dif1) {
                 double s1 = (upper - minus) / dif1;
                 if (0.0 != s1) {
                   // 平均値のY座標
-                  gy = ctlGraph.Height - (int)((double)ctlGraph.Height / s1);
+                  gy = ctlGraph.Height - (int)(ctlGraph.Height / s1);
                 }
               }
               Point p = new Point(lx, gy);
@@ -828,12 +827,12 @@ namespace TP_L_Movie {
           int? val = _imgList[c].MinValue; // 最小温度の取得
             if (val.HasValue) {
               int gy = ctlGraph.Height;
-              double dif1 = (double)val.Value / 10.0 - minus;
+              double dif1 = val.Value / 10.0 - minus;
               if (0.0 != dif1) {
                 double s1 = (upper - minus) / dif1;
                 if (0.0 != s1) {
                   // 最小値のY座標
-                  gy = ctlGraph.Height - (int)((double)ctlGraph.Height / s1);
+                  gy = ctlGraph.Height - (int)(ctlGraph.Height / s1);
                 }
               }
               Point p = new Point(lx, gy);
@@ -881,7 +880,7 @@ namespace TP_L_Movie {
       if (_hasMaxValue) {
         int? val = _imgList[_Position].MaxValue; // 最大温度の取得
         if (val.HasValue) {
-          ctlMaxValue.Text = ((double)val.Value / 10.0).ToString();
+          ctlMaxValue.Text = (val.Value / 10.0).ToString();
         } else {
           ctlMaxValue.Text = String.Empty;
         }
@@ -891,7 +890,7 @@ namespace TP_L_Movie {
       if (_hasAveValue) {
         int? val = _imgList[_Position].AveValue; // 平均温度の取得
         if (val.HasValue) {
-          ctlAveValue.Text = ((double)val.Value / 10.0).ToString();
+          ctlAveValue.Text = (val.Value / 10.0).ToString();
         } else {
           ctlAveValue.Text = String.Empty;
         }
@@ -901,7 +900,7 @@ namespace TP_L_Movie {
       if (_hasMinValue) {
         int? val = _imgList[_Position].MinValue; // 最小温度の取得
         if (val.HasValue) {
-          ctlMinValue.Text = ((double)val.Value / 10.0).ToString();
+          ctlMinValue.Text = (val.Value / 10.0).ToString();
         } else {
           ctlMinValue.Text = String.Empty;
         }
@@ -930,24 +929,24 @@ namespace TP_L_Movie {
     /// </summary>
     private void SetAutoScale() {
       if (0 < _imgList.Count) {
-        int? maxGlobal = new int?();
-        int? minGlobal = new int?();
+        int? maxGlobal = null;
+        int? minGlobal = null;
         foreach (ExThermoImage tmpImage in _imgList) {
           int max, min;
           // The overall range spans every frame that GetScale accepts. If none is accepted, the
           // spin boxes keep their current values.
           if (GetScale(tmpImage,out max,out min)) {
             if (!maxGlobal.HasValue) {
-              maxGlobal = new int?(max);
+              maxGlobal = max;
             }
             if (!minGlobal.HasValue) {
-              minGlobal = new int?(min);
+              minGlobal = min;
             }
             if (maxGlobal.Value < max) {
-              maxGlobal = new int?(max);
+              maxGlobal = max;
             }
             if (min < minGlobal.Value) {
-              minGlobal = new int?(min);
+              minGlobal = min;
             }
           }
         }

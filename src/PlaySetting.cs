@@ -206,9 +206,7 @@ public partial class PlaySetting : Form {
       this._thumbnail.Dispose();
       this._thumbnail = null;
     }
-    if (this._thumbnailImage != null) {
-      this._thumbnailImage = null;
-    }
+    this._thumbnailImage = null;
 
     this.ctlMaxValue.Text = string.Empty;
     this.ctlAveValue.Text = string.Empty;
