@@ -475,7 +475,7 @@ namespace TP_L_Movie {
       if (nud != null) {
         ctlSpinGraphMax.Value = nud.Value;
       }
-      // The graph range keeps the same rule as the image range, so upper - minus in
+      // The graph range keeps the same rule as the image range, so upper - lower in
       // CreateGraphPoint is never zero.
       if (ctlSpinGraphMax.Value <= ctlSpinGraphMin.Value) {
         ctlSpinGraphMax.Value = ctlSpinGraphMin.Value+1;
@@ -780,7 +780,7 @@ namespace TP_L_Movie {
       }
       Size size = ctlGraph.ClientSize;
       double upper = (double)ctlSpinGraphMax.Value; // 上限温度の取得
-      double minus = (double)ctlSpinGraphMin.Value; // 下限温度の取得
+      double lower = (double)ctlSpinGraphMin.Value; // 下限温度の取得
       int ff = _imgList.Count - 1;
       if (ff <= 0) {
         ff = 1;
@@ -795,9 +795,9 @@ namespace TP_L_Movie {
           int? val = _imgList[c].MaxValue; // 最大温度の取得
             if (val.HasValue) {
               int gy = ctlGraph.Height;
-              double dif1 = val.Value / 10.0 - minus;
+              double dif1 = val.Value / 10.0 - lower;
               if (0.0 != dif1) {
-                double s1 = (upper - minus) / dif1;
+                double s1 = (upper - lower) / dif1;
                 if (0.0 != s1) {
                   // 最大値のY座標
                   gy = ctlGraph.Height - (int)(ctlGraph.Height / s1);
@@ -811,9 +811,9 @@ namespace TP_L_Movie {
           int? val = _imgList[c].AveValue; // 平均温度の取得
             if (val.HasValue) {
               int gy = ctlGraph.Height;
-              double dif1 = val.Value / 10.0 - minus;
+              double dif1 = val.Value / 10.0 - lower;
               if (0.0 != dif1) {
-                double s1 = (upper - minus) / dif1;
+                double s1 = (upper - lower) / dif1;
                 if (0.0 != s1) {
                   // 平均値のY座標
                   gy = ctlGraph.Height - (int)(ctlGraph.Height / s1);
@@ -827,9 +827,9 @@ namespace TP_L_Movie {
           int? val = _imgList[c].MinValue; // 最小温度の取得
             if (val.HasValue) {
               int gy = ctlGraph.Height;
-              double dif1 = val.Value / 10.0 - minus;
+              double dif1 = val.Value / 10.0 - lower;
               if (0.0 != dif1) {
-                double s1 = (upper - minus) / dif1;
+                double s1 = (upper - lower) / dif1;
                 if (0.0 != s1) {
                   // 最小値のY座標
                   gy = ctlGraph.Height - (int)(ctlGraph.Height / s1);
@@ -982,10 +982,10 @@ namespace TP_L_Movie {
         // The pair of values used depends on which series are shown. With one series shown, max
         // and min are the same value, and the range is then widened only by the 10 degree margin.
         if (_hasMaxValue && _hasAveValue && _hasMinValue) {
-        int? mag = img.MaxValue;
-        if (mag.HasValue) {
-          int? min1 = img.MinValue;
-          if (min1.HasValue) {
+        int? maxValue = img.MaxValue;
+        if (maxValue.HasValue) {
+          int? minValue = img.MinValue;
+          if (minValue.HasValue) {
             max = img.MaxValue.Value;
             min = img.MinValue.Value;
             res = true;
@@ -993,52 +993,52 @@ namespace TP_L_Movie {
         }
       } else if (_hasMaxValue || _hasAveValue || _hasMinValue) {
         if (_hasMaxValue && _hasAveValue && _hasMinValue == false) {
-          int? mag = img.MaxValue;
-          if (mag.HasValue) {
-            int? avg = img.AveValue;
-            if (avg.HasValue) {
+          int? maxValue = img.MaxValue;
+          if (maxValue.HasValue) {
+            int? aveValue = img.AveValue;
+            if (aveValue.HasValue) {
               max = img.MaxValue.Value;
               min = img.AveValue.Value;
               res = true;
             }
           }
         } else if (_hasMaxValue && _hasAveValue == false && _hasMinValue) {
-          int? mag = img.MaxValue;
-          if (mag.HasValue) {
-            int? min1 = img.MinValue;
-            if (min1.HasValue) {
+          int? maxValue = img.MaxValue;
+          if (maxValue.HasValue) {
+            int? minValue = img.MinValue;
+            if (minValue.HasValue) {
               max = img.MaxValue.Value;
               min = img.MinValue.Value;
               res = true;
             }
           }
         } else if (_hasMaxValue == false && _hasAveValue && _hasMinValue) {
-          int? avg = img.AveValue;
-          if (avg.HasValue) {
-            int? min1 = img.MinValue;
-            if (min1.HasValue) {
+          int? aveValue = img.AveValue;
+          if (aveValue.HasValue) {
+            int? minValue = img.MinValue;
+            if (minValue.HasValue) {
               max = img.AveValue.Value;
               min = img.MinValue.Value;
               res = true;
             }
           }
         } else if (_hasMaxValue && _hasAveValue == false && _hasMinValue == false) {
-          int? mag = img.MaxValue;
-          if (mag.HasValue) {
+          int? maxValue = img.MaxValue;
+          if (maxValue.HasValue) {
             max = img.MaxValue.Value;
             min = img.MaxValue.Value;
             res = true;
           }
         } else if (_hasMaxValue == false && _hasAveValue && _hasMinValue == false) {
-          int? avg = img.AveValue;
-          if (avg.HasValue) {
+          int? aveValue = img.AveValue;
+          if (aveValue.HasValue) {
             max = img.AveValue.Value;
             min = img.AveValue.Value;
             res = true;
           }
         } else if (_hasMaxValue == false && _hasAveValue == false && _hasMinValue) {
-          int? min1 = img.MinValue;
-          if (min1.HasValue) {
+          int? minValue = img.MinValue;
+          if (minValue.HasValue) {
             max = img.MinValue.Value;
             min = img.MinValue.Value;
             res = true;
